@@ -45,3 +45,62 @@ public abstract class Play : IDisposable
 		File.Delete(prefs);
 	}
 }
+
+// Plays seat 1 as a person would: chooses on the boards and taps its cards in hand order until one
+// is taken.
+public abstract class Table1 : Play
+{
+	protected static bool Shown(string name)
+	{
+		GameObject o = Find(name);
+		return o != null && o.activeInHierarchy;
+	}
+
+	protected static bool SeatOneToPlay
+	{
+		get { return Shown("Table") && ZClass.playTurn == 1 && ZClass.playerOneBool && ZClass.gameReady && !ZClass.finishedGame && Time.timeScale > 0; }
+	}
+
+	// Taps seat 1's cards in hand order until one goes; the code of the card played, or 0.
+	protected int PlayCard()
+	{
+		for (int i = 0; i < 13; i++)
+		{
+			int card = ZClass.PlayerCards[0, i];
+			if (card == 0)
+				continue;
+			Run("tap " + card);
+			if (!ZClass.playerOneBool)
+				return card;
+		}
+		return 0;
+	}
+
+	protected void Choose()
+	{
+		if (Shown("kozBlank"))
+			Run("wait 0.5", "tap 10");
+		else if (Shown("blank"))
+		{
+			Run("wait 1.3");
+			for (int i = 0; i < 10 && Shown("blank") && Find("blank").transform.position.y < 1; i++)
+				Run("tap " + i, "wait 0.1");
+		}
+	}
+
+	// Plays until the scoreboard opens at the round's end.
+	protected void PlayRound()
+	{
+		for (int frames = 0; !Shown("skorTablosu") && frames < 20000; frames += 6)
+		{
+			Choose();
+			if (SeatOneToPlay)
+				Run("wait 0.3");
+			if (SeatOneToPlay)
+				Assert.NotEqual(0, PlayCard());
+			else
+				Run("wait 0.1");
+		}
+		Assert.True(Shown("skorTablosu"));
+	}
+}

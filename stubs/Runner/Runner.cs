@@ -13,6 +13,7 @@ public static class Runner
 	{
 		UnityEngine.Random.generator = seed.HasValue ? new System.Random(seed.Value) : new System.Random();
 		Engine.scenes["menu_scene"] = Scenes.Menu;
+		Engine.scenes["start_scene"] = Scenes.Start;
 		Engine.quit = false;
 		held = null;
 		Engine.Load("menu_scene");
@@ -116,7 +117,8 @@ public static class Runner
 	public static void Show()
 	{
 		Console.WriteLine("scene " + Engine.scene);
-		foreach (GameObject o in Engine.objects)
+		// As a person reads the screen: top to bottom, then left to right.
+		foreach (GameObject o in Engine.objects.OrderByDescending(o => Math.Round(o.transform.position.y, 1)).ThenBy(o => Math.Round(o.transform.position.x, 1)))
 		{
 			Renderer r = o.GetComponent<Renderer>();
 			TextMesh t = o.GetComponent<TextMesh>();

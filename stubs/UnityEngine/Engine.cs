@@ -36,6 +36,7 @@ namespace UnityEngine
 		internal static List<Pending> invokes = new List<Pending>();
 		internal static List<Routine> coroutines = new List<Routine>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static List<GameObject> doomed = new List<GameObject>();
 		internal static Camera camera;
 		public static string scene;
@@ -91,7 +92,9 @@ namespace UnityEngine
 		// A script message that throws is reported and the frame goes on, as the engine does.
 		static void Send(MonoBehaviour script, string message, params object[] args)
 		{
-			MethodInfo m = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo m;
+			if (!methods.TryGetValue((script.GetType(), message), out m))
+				methods[(script.GetType(), message)] = m = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m == null)
 				return;
 			try
