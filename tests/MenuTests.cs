@@ -67,7 +67,7 @@ public class MenuTests : Play
 	public void NewGameLoadsTheTableWithAFreshGame()
 	{
 		ZClass.CurrentGame = 7;
-		Run("tap Dejenere");
+		Run("tap Dejenere", "wait 0.05");
 		Assert.Equal("start_scene", Engine.scene);
 		Assert.Equal(1, ZClass.type);
 		Assert.Equal(1, ZClass.CurrentGame);
@@ -75,7 +75,7 @@ public class MenuTests : Play
 		Assert.All(ZClass.cezalar, c => Assert.Equal(2, c));
 
 		Restart();
-		Run("tap Naturel");
+		Run("tap Naturel", "wait 0.05");
 		Assert.Equal(0, ZClass.type);
 		Assert.Equal(4, ZClass.oyun);
 	}

@@ -104,3 +104,11 @@ public abstract class Table1 : Play
 		Assert.True(Shown("skorTablosu"));
 	}
 }
+
+public static class Private
+{
+	public static object Call(object target, string method, params object[] args)
+	{
+		return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+	}
+}
