@@ -35,6 +35,8 @@ public abstract class Play : IDisposable
 		return output.ToString().Substring(from);
 	}
 
+	protected string Output { get { return output.ToString(); } }
+
 	protected static GameObject Find(string name) { return Engine.Find(name); }
 
 	protected static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
@@ -102,6 +104,7 @@ public abstract class Table1 : Play
 				Run("wait 0.1");
 		}
 		Assert.True(Shown("skorTablosu"));
+		Run("wait 0.1");
 	}
 }
 
