@@ -93,7 +93,14 @@ public abstract class Table1 : Play
 	// Plays until the scoreboard opens at the round's end.
 	protected void PlayRound()
 	{
-		for (int frames = 0; !Shown("skorTablosu") && frames < 20000; frames += 6)
+		PlayUntil(() => Shown("skorTablosu"));
+		Assert.True(Shown("skorTablosu"));
+		Run("wait 0.1");
+	}
+
+	protected void PlayUntil(System.Func<bool> done)
+	{
+		for (int frames = 0; !done() && frames < 20000; frames += 6)
 		{
 			Choose();
 			if (SeatOneToPlay)
@@ -103,8 +110,6 @@ public abstract class Table1 : Play
 			else
 				Run("wait 0.1");
 		}
-		Assert.True(Shown("skorTablosu"));
-		Run("wait 0.1");
 	}
 }
 
