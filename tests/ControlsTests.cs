@@ -6,7 +6,7 @@ public class ControlsTests : Table1
 {
 	static string Snapshot()
 	{
-		return string.Join(" ", Engine.objects.Select(o => o.name + o.transform.position)) + string.Join(",", ZClass.cardsArray) + ZClass.playTurn;
+		return string.Join(" ", Engine.objects.Select(o => o.name + o.transform.position.x + o.transform.position.y)) + string.Join(",", ZClass.cardsArray) + ZClass.playTurn;
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +24,6 @@ public abstract class Play : IDisposable
 
 	protected void Restart()
 	{
-		PlayerPrefs.Reload();
 		Runner.Start(7);
 	}
 
@@ -37,7 +37,11 @@ public abstract class Play : IDisposable
 
 	protected string Output { get { return output.ToString(); } }
 
-	protected static GameObject Find(string name) { return Engine.Find(name); }
+	// The active object of that name where there is one, as two share the name tick.
+	protected static GameObject Find(string name)
+	{
+		return Engine.objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
+	}
 
 	protected static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
 

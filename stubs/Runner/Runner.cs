@@ -15,6 +15,7 @@ public static class Runner
 		Engine.scenes["menu_scene"] = Scenes.Menu;
 		Engine.scenes["start_scene"] = Scenes.Start;
 		Engine.quit = false;
+		PlayerPrefs.Reload();
 		held = null;
 		Engine.Load("menu_scene");
 		Step();

@@ -69,11 +69,6 @@ namespace UnityEngine
 			doomed.Add(go);
 		}
 
-		public static GameObject Find(string name)
-		{
-			return objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? objects.FirstOrDefault(o => o.name == name);
-		}
-
 		internal static IEnumerable<Collider> Colliders()
 		{
 			foreach (GameObject o in objects)
