@@ -72,16 +72,17 @@ namespace UnityEngine
 
 		public static Camera main { get { return Engine.camera; } }
 
+		float height { get { return orthographicSize * 2; } }
+		float width { get { return height * Screen.width / Screen.height; } }
+
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			float height = orthographicSize * 2, width = height * Screen.width / Screen.height;
 			Vector3 c = transform.position;
 			return new Ray(new Vector3(c.x + (position.x / Screen.width - 0.5f) * width, c.y + (position.y / Screen.height - 0.5f) * height, c.z), new Vector3(0, 0, 1));
 		}
 
 		internal Vector3 WorldToScreenPoint(Vector3 p)
 		{
-			float height = orthographicSize * 2, width = height * Screen.width / Screen.height;
 			Vector3 c = transform.position;
 			return new Vector3(((p.x - c.x) / width + 0.5f) * Screen.width, ((p.y - c.y) / height + 0.5f) * Screen.height, 0);
 		}
