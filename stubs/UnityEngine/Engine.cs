@@ -94,7 +94,7 @@ namespace UnityEngine
 				return;
 			try
 			{
-				m.Invoke(script, m.GetParameters().Length == 0 ? null : args);
+				m.Invoke(script, args.Length == 0 ? null : args);
 			}
 			catch (TargetInvocationException e)
 			{
