@@ -83,9 +83,9 @@ public class KozScript : MonoBehaviour {
 							lerpReady = true;
 						}
 
-						// touchBegin is assumed to be 1-4 here; the starting value 5 would index
-						// outside the array.
-						kozBool[touchBegin-1] = false;
+						// A press that began on another item was cleared above, so only this suit's
+						// can still be set; touchBegin may still be 5 here.
+						kozBool[koz-1] = false;
 
 					}
 				}else{

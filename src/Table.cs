@@ -318,14 +318,6 @@ public class Table : MonoBehaviour
 			}
 
 
-			// When the trick winner is a computer seat, its lead is chosen here. The current code
-			// reaches this point before the per-trick fields below are reset, so that lead is
-			// computed against the previous trick's ortada* flags.
-			if (ZClass.playTurn != 1)
-			{
-				CheckForSelectedCard();
-			}
-
 			// handsLeft counts the tricks still to play out of 13. Contract 8 compares it with
 			// randomHands to switch from shedding high cards to playing low.
 			handsLeft--;
@@ -342,6 +334,13 @@ public class Table : MonoBehaviour
 			ortadaKupaAsVar = false;
 			ortadaKupaKingVar = false;
 			ortadakiHighestSuitCard = 0;
+
+			// When the trick winner is a computer seat, its lead is chosen here, after the
+			// per-trick fields above are reset.
+			if (ZClass.playTurn != 1)
+			{
+				CheckForSelectedCard();
+			}
 		}
 	}
 
@@ -547,17 +546,16 @@ public class Table : MonoBehaviour
 			{
 				haveKupaAs = true;
 			}
-			// These rank checks do not skip empty slots. A slot holding 0 has rank 0, so any
-			// emptied slot makes haveBeneath8/11/12 true.
-			if (ZClass.PlayerCards[playerTurnIndex, i] % 100 < 11)
+			// Empty slots (0) are skipped, as their rank 0 would count as a low card.
+			if (ZClass.PlayerCards[playerTurnIndex, i] != 0 && ZClass.PlayerCards[playerTurnIndex, i] % 100 < 11)
 			{
 				haveBeneath11 = true;
 			}
-			if (ZClass.PlayerCards[playerTurnIndex, i] % 100 < 8)
+			if (ZClass.PlayerCards[playerTurnIndex, i] != 0 && ZClass.PlayerCards[playerTurnIndex, i] % 100 < 8)
 			{
 				haveBeneath8 = true;
 			}
-			if (ZClass.PlayerCards[playerTurnIndex, i] % 100 < 12)
+			if (ZClass.PlayerCards[playerTurnIndex, i] != 0 && ZClass.PlayerCards[playerTurnIndex, i] % 100 < 12)
 			{
 				haveBeneath12 = true;
 			}
