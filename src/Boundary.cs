@@ -16,7 +16,7 @@ public class Boundary : MonoBehaviour
     private int erkekCount;
     private int kizCount;
     private bool rifki;
-    private bool interstellar;
+    private bool adRequested;
     void Start()
     {
         count = 0;
@@ -29,7 +29,7 @@ public class Boundary : MonoBehaviour
             interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
             AdRequest request = new AdRequest.Builder().Build();
             interstitial.LoadAd(request);
-            interstellar = true;
+            adRequested = true;
         }
 
     }
@@ -79,8 +79,8 @@ public class Boundary : MonoBehaviour
                 if (handsPlayed >= 13 || kupaCount == 13 || erkekCount == 8 || kizCount == 4 || rifki)
                 {
 
-                    // interstellar is tested first, so IsLoaded never runs on a null interstitial.
-                    if (interstellar && interstitial.IsLoaded())
+                    // adRequested is tested first, so IsLoaded never runs on a null interstitial.
+                    if (adRequested && interstitial.IsLoaded())
                         interstitial.Show();
 
                     ZClass.gameReady = false;
@@ -89,12 +89,12 @@ public class Boundary : MonoBehaviour
 
 
                     int x;
-                    int oyuncuSayisi = 0;
+                    int kozLeft = 0;
 
                     // Scores go to column 7 minus this sum; for example, a sum of 5 writes column
                     // 2.
                     for (x = 0; x < 4; x++)
-                        oyuncuSayisi += ZClass.playerkozceza[x, 0];
+                        kozLeft += ZClass.playerkozceza[x, 0];
 
                     int y;
 
@@ -102,8 +102,8 @@ public class Boundary : MonoBehaviour
                     {
                         if (ZClass.oyun < 4)
                         {
-                            ZClass.kozPuanlar[y, 7 - oyuncuSayisi] = ZClass.handCount[y];
-                            ZClass.kozPuanlarBool[7 - oyuncuSayisi] = true;
+                            ZClass.kozPuanlar[y, 7 - kozLeft] = ZClass.handCount[y];
+                            ZClass.kozPuanlarBool[7 - kozLeft] = true;
                         }
                         else
                         {
