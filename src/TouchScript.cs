@@ -14,7 +14,7 @@ public class TouchScript : MonoBehaviour
     public UnityEngine.Vector3 nameVectorNormal = new Vector3(0.015f, 0.015f, 1f);
     UnityEngine.Vector3 standardPushVector = new Vector3(0.93f, 0.93f, 1f);
     UnityEngine.Vector3 cardPushVector = Vector3.one;
-    UnityEngine.Vector3 cardOVector = new Vector3(1.07f,1.07f,1f);
+    UnityEngine.Vector3 card1Vector = new Vector3(1.07f,1.07f,1f);
     UnityEngine.Vector3 card2Vector = new Vector3(1.14f,1.14f,1f);
     UnityEngine.Vector3 card3Vector = new Vector3(1.21f,1.21f,1f);
 
@@ -39,7 +39,7 @@ public class TouchScript : MonoBehaviour
 
     bool guiBool1,guiBool2,guiBool3,guiBool4;
 
-    GameObject[] uyuz = new GameObject[3];
+    GameObject[] selectedOptions = new GameObject[3];
     
     private TouchScreenKeyboard keyboard1;
     private TouchScreenKeyboard keyboard2;
@@ -70,11 +70,11 @@ public class TouchScript : MonoBehaviour
         PlayerPrefs.Save();
         // animationSpeed is stored as 1..3, so subtracting 1 gives the option index 0..2. A stored
         // value outside that range throws here.
-        uyuz[0] = animSpeed[PlayerPrefs.GetInt("animationSpeed") - 1];
+        selectedOptions[0] = animSpeed[PlayerPrefs.GetInt("animationSpeed") - 1];
         // ustecikma (0 or 1) indexes the options directly, the same way SFX does below.
-        uyuz[1] = forceHigherCard[PlayerPrefs.GetInt("ustecikma")];
+        selectedOptions[1] = forceHigherCard[PlayerPrefs.GetInt("ustecikma")];
         // SFX is never seeded, so on a first run GetInt returns 0 and SFXset[0] is selected.
-        uyuz[2] = SFXset[PlayerPrefs.GetInt("SFX")];
+        selectedOptions[2] = SFXset[PlayerPrefs.GetInt("SFX")];
         setZclass();       
     }
 
@@ -105,13 +105,13 @@ public class TouchScript : MonoBehaviour
         }
         ZClass.oyunturu = 4;
         
-        int temp = PlayerPrefs.GetInt("animationSpeed");
+        int animationSpeed = PlayerPrefs.GetInt("animationSpeed");
         // All operands are ints, so the division truncates. For speeds 1, 2, 3 this gives 0.4 × 5
         // = 2.0, 0.4 × 3 = 1.2 and 0.4 × 2 = 0.8.
-        ZClass.wait = 0.4f * (4 * (4 - temp)/3 + 1);
+        ZClass.wait = 0.4f * (4 * (4 - animationSpeed)/3 + 1);
         // tableSpeed is 4, 6, 8 and handOverSpeed is 3, 4, 5 for speeds 1, 2, 3.
-        ZClass.tableSpeed = 4 + 2 * (temp - 1);
-        ZClass.handOverSpeed = 2 + temp;
+        ZClass.tableSpeed = 4 + 2 * (animationSpeed - 1);
+        ZClass.handOverSpeed = 2 + animationSpeed;
                                   
 
         // 20 rounds, which matches the rule text: 6 ceza plus 4 koz, played twice.
@@ -252,7 +252,7 @@ public class TouchScript : MonoBehaviour
                                     }
                                     else if (Input.GetTouch(0).phase == TouchPhase.Ended)
                                     {
-                                        Sgame.transform.localScale = cardOVector;
+                                        Sgame.transform.localScale = card1Vector;
                                         if (SgameBool)
                                         {
                                             setZclass();
@@ -264,13 +264,13 @@ public class TouchScript : MonoBehaviour
                                 else
                                 {
                                     SgameBool = false;
-                                    Sgame.transform.localScale = cardOVector;
+                                    Sgame.transform.localScale = card1Vector;
                                 }
                                 if (hit.collider.name == "Ayarlar")
                                 {
                                     if (Input.GetTouch(0).phase == TouchPhase.Began)
                                     {
-                                        Set.transform.localScale = cardOVector;
+                                        Set.transform.localScale = card1Vector;
                                         // setBool and badBool live in ZClass, so other scripts
                                         // also see the pressed state.
                                         ZClass.setBool = true;
@@ -448,19 +448,19 @@ public class TouchScript : MonoBehaviour
                                 {
                                     PlayerPrefs.SetInt("animationSpeed", 1);
                                     PlayerPrefs.Save();
-                                    uyuz[0] = hit.collider.gameObject;
+                                    selectedOptions[0] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "medium")
                                 {
                                     PlayerPrefs.SetInt("animationSpeed", 2);
                                     PlayerPrefs.Save();
-                                    uyuz[0] = hit.collider.gameObject;
+                                    selectedOptions[0] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "fast")
                                 {
                                     PlayerPrefs.SetInt("animationSpeed", 3);
                                     PlayerPrefs.Save();
-                                    uyuz[0] = hit.collider.gameObject;
+                                    selectedOptions[0] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "yes")
                                 {
@@ -468,25 +468,25 @@ public class TouchScript : MonoBehaviour
                                     // as the forceHigherCard index in Start.
                                     PlayerPrefs.SetInt("ustecikma", 0);
                                     PlayerPrefs.Save();
-                                    uyuz[1] = hit.collider.gameObject;
+                                    selectedOptions[1] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "no")
                                 {
                                     PlayerPrefs.SetInt("ustecikma", 1);
                                     PlayerPrefs.Save();
-                                    uyuz[1] = hit.collider.gameObject;
+                                    selectedOptions[1] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "on1")
                                 {
                                     PlayerPrefs.SetInt("SFX", 0);
                                     PlayerPrefs.Save();
-                                    uyuz[2] = hit.collider.gameObject;
+                                    selectedOptions[2] = hit.collider.gameObject;
                                 }
                                 else if (hit.collider.name == "off1")
                                 {
                                     PlayerPrefs.SetInt("SFX", 1);
                                     PlayerPrefs.Save();
-                                    uyuz[2] = hit.collider.gameObject;
+                                    selectedOptions[2] = hit.collider.gameObject;
                                 }                               
                             }
                         }
@@ -495,9 +495,9 @@ public class TouchScript : MonoBehaviour
             }          
         }
         // The currently selected option objects give the marker destinations, placed at z = 0.5.
-        ZClass.asDestination = new Vector3(uyuz[0].transform.position.x, uyuz[0].transform.position.y, 0.5f);
-        ZClass.fhcDestination = new Vector3(uyuz[1].transform.position.x, uyuz[1].transform.position.y, 0.5f);
-        ZClass.SFXdestination = new Vector3(uyuz[2].transform.position.x, uyuz[2].transform.position.y, 0.5f);
+        ZClass.asDestination = new Vector3(selectedOptions[0].transform.position.x, selectedOptions[0].transform.position.y, 0.5f);
+        ZClass.fhcDestination = new Vector3(selectedOptions[1].transform.position.x, selectedOptions[1].transform.position.y, 0.5f);
+        ZClass.SFXdestination = new Vector3(selectedOptions[2].transform.position.x, selectedOptions[2].transform.position.y, 0.5f);
         // Moves a fraction deltaTime × speed of the remaining distance each frame, so it eases
         // toward the target without ever quite reaching it.
         transform.position = Vector3.Lerp(transform.position, myDestination, Time.deltaTime * speed);
