@@ -3,7 +3,7 @@ using UnityEngine;
 [RequireComponent(typeof(AudioSource))]
 public class Card : MonoBehaviour
 {
-    private bool wiseCheck = true;
+    private bool dealCheck = true;
     public AudioClip cardFX;
     private bool check;
     private bool checkOnce = true;
@@ -309,12 +309,12 @@ public class Card : MonoBehaviour
     void InitialPlaceCards()
     {
 
-        if (wiseCheck)
+        if (dealCheck)
         {
             if (ZClass.check)
             {
                 check = true;
-                wiseCheck = false;
+                dealCheck = false;
             }
         }
 
