@@ -35,7 +35,7 @@ public class Card : MonoBehaviour
         target = Quaternion.identity;
         tableSpeed = ZClass.tableSpeed;
         handOverSpeed = ZClass.handOverSpeed;
-        screenRatio = (float)Screen.width / (float)Screen.height;
+        screenRatio = (float)Screen.width / Screen.height;
         // Spacing scales with the aspect relative to 9:16; for example, a 3:4 screen gives 0.75 /
         // 0.5625, about 1.33.
         ratio = screenRatio / defaultRatio;
