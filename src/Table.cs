@@ -381,7 +381,7 @@ public class Table : MonoBehaviour
 		int lowestNonKupaCard = 15;
 		int highestCard = 0;
 		int highestUnderTable = 0;
-		int highestHearthSuit = 0;
+		int highestOfLedSuit = 0;
 		int highestOfHandSuit = 0;
 		int lowestOfHandSuit = 15;
 
@@ -408,9 +408,9 @@ public class Table : MonoBehaviour
 
 		for (int i = 0; i < 13; i++)
 		{
-			if (ZClass.PlayerCards[playerTurnIndex, i] / 100 == handWinnerSuit && ZClass.PlayerCards[playerTurnIndex, i] % 100 > highestHearthSuit)
+			if (ZClass.PlayerCards[playerTurnIndex, i] / 100 == handWinnerSuit && ZClass.PlayerCards[playerTurnIndex, i] % 100 > highestOfLedSuit)
             {
-				highestHearthSuit = ZClass.PlayerCards[playerTurnIndex, i] % 100;
+				highestOfLedSuit = ZClass.PlayerCards[playerTurnIndex, i] % 100;
             }
 		}
 
@@ -1038,7 +1038,7 @@ public class Table : MonoBehaviour
 									i = CheckCard(cardSuit, cardNumber, nonKozCount, highestKozInHand, tempCard, handWinnerSuit, playerTurnIndex, i, nonKupaCount);
 								}
 							}
-							else if (cardNumber == highestHearthSuit)
+							else if (cardNumber == highestOfLedSuit)
 							{
 								i = CheckCard(cardSuit, cardNumber, nonKozCount, highestKozInHand, tempCard, handWinnerSuit, playerTurnIndex, i, nonKupaCount);
 							}
