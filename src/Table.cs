@@ -2667,23 +2667,23 @@ public class Table : MonoBehaviour
 	void CheckForKoz()
 	{
 		int highestKozCounter = ZClass.playerSuitCount[ZClass.playTurn-1, 0];
-		int temp = 1;
+		int kozSuit = 1;
 
 		for (int i = 1; i < 4; i++)
 		{
 			if (highestKozCounter < ZClass.playerSuitCount[ZClass.playTurn-1, i])
 			{
 				highestKozCounter = ZClass.playerSuitCount[ZClass.playTurn-1, i];
-				temp = i+1;
+				kozSuit = i+1;
 			}
 		}
 
-		ZClass.oyun = temp - 1;
+		ZClass.oyun = kozSuit - 1;
 		ZClass.koz	= ZClass.oyun + 1;
 	}
 
 	/// <summary>
-	/// Chooses the contract for a computer chooser from hand shape. ceza1 and ceza2 are the
+	/// Chooses the contract for a computer chooser from hand shape. kozLeft and cezaLeft are the
 	/// chooser's remaining trump and penalty selections, and cezalar holds each penalty contract's
 	/// remaining uses (index oyun - 4). Rules are checked in priority order: the 313 contract, long
 	/// trump (8+), low point total, few 12s, few men, 7+ trump, and the others by point total.
@@ -2691,9 +2691,9 @@ public class Table : MonoBehaviour
 	void CheckForGame()
 	{
 		int highestKozCounter	= ZClass.playerSuitCount[ZClass.playTurn-1, 0];
-		int temp				= 1;
-		int ceza1				= 0;
-		int ceza2				= 0;
+		int kozSuit				= 1;
+		int kozLeft				= 0;
+		int cezaLeft			= 0;
 		int point				= 0;
 		int countQueens = 0;
 		int countMen = 0;
@@ -2708,7 +2708,7 @@ public class Table : MonoBehaviour
 			if (highestKozCounter < ZClass.playerSuitCount[ZClass.playTurn-1, i])
 			{
 				highestKozCounter = ZClass.playerSuitCount[ZClass.playTurn-1, i];
-				temp = i+1;
+				kozSuit = i+1;
 			}
 		}
 
@@ -2744,46 +2744,47 @@ public class Table : MonoBehaviour
 			// × 8 = 104), so "point <= 52" means a hand of very low cards.
 			point += ZClass.PlayerCards[ZClass.playTurn - 1, i] % 100;
 		}
-		// For seat 1 (playTurn 1), ceza1 and ceza2 stay 0, so every rule that requires them fails.
+		// For seat 1 (playTurn 1), kozLeft and cezaLeft stay 0, so every rule that requires them
+		// fails.
 		if (ZClass.playTurn != 1)
 		{
-			ceza1 = ZClass.playerkozceza[ZClass.playTurn - 1, 0];
-			ceza2 = ZClass.playerkozceza[ZClass.playTurn - 1, 1];
+			kozLeft = ZClass.playerkozceza[ZClass.playTurn - 1, 0];
+			cezaLeft = ZClass.playerkozceza[ZClass.playTurn - 1, 1];
 		}
 
-		if (countHand9 && countKupa5 == 1 && ZClass.cezalar[5] > 0 && ceza2 > 0)
+		if (countHand9 && countKupa5 == 1 && ZClass.cezalar[5] > 0 && cezaLeft > 0)
 		{
 			ZClass.oyun = 9;
 		}
-		else if (highestKozCounter >= 8 && ceza1 > 0 )
+		else if (highestKozCounter >= 8 && kozLeft > 0 )
 		{
-			ZClass.oyun = temp - 1;
+			ZClass.oyun = kozSuit - 1;
 		}
-		else if ( point <= 52 && ZClass.cezalar[0] > 0 && ceza2 > 0 )
+		else if ( point <= 52 && ZClass.cezalar[0] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 4;
 		}
-		else if ( countQueens <= 1 && countKings+countAces < 3 && ZClass.cezalar[2] > 0 && ceza2 > 0 )
+		else if ( countQueens <= 1 && countKings+countAces < 3 && ZClass.cezalar[2] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 6;
 		}
-		else if ( countMen <= 1 && countAces+countQueens < 3 && ZClass.cezalar[3] > 0 && ceza2 > 0 )
+		else if ( countMen <= 1 && countAces+countQueens < 3 && ZClass.cezalar[3] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 7;
 		}
-		else if ( highestKozCounter >= 7 && ceza1 > 0)
+		else if ( highestKozCounter >= 7 && kozLeft > 0)
 		{
-			ZClass.oyun = temp - 1;
+			ZClass.oyun = kozSuit - 1;
 		}
-		else if ( point <= 92 && countKupa5 <= 2 && ZClass.cezalar[1] > 0 && ceza2 > 0 )
+		else if ( point <= 92 && countKupa5 <= 2 && ZClass.cezalar[1] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 5;
 		}
-		else if ( point <= 76 && ZClass.cezalar[4] > 0 && ceza2 > 0 )
+		else if ( point <= 76 && ZClass.cezalar[4] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 8;
 		}
-		else if ( point <= 80 && !countHand9 && ZClass.cezalar[5] > 0 && ceza2 > 0 )
+		else if ( point <= 80 && !countHand9 && ZClass.cezalar[5] > 0 && cezaLeft > 0 )
 		{
 			ZClass.oyun = 9;
 		}
@@ -2791,44 +2792,44 @@ public class Table : MonoBehaviour
 		{
 			bool hasNotSelected = true;
 			// Random retry loop. Each draw has a 0.13 band per penalty contract and then the trump
-			// option. The loop ends only when some selected option still has uses left; if ceza1,
-			// ceza2 and cezalar are all exhausted it never exits.
+			// option. The loop ends only when some selected option still has uses left; if kozLeft,
+			// cezaLeft and cezalar are all exhausted it never exits.
 			while (hasNotSelected)
 			{
 				float randomGame = UnityEngine.Random.value;
-				if (randomGame < 0.13f && ZClass.cezalar[0] > 0 && ceza2 > 0)
+				if (randomGame < 0.13f && ZClass.cezalar[0] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 4;
 					hasNotSelected = false;
 				}
-				else if (randomGame < 0.26f && ZClass.cezalar[2] > 0 && ceza2 > 0)
+				else if (randomGame < 0.26f && ZClass.cezalar[2] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 6;
 					hasNotSelected = false;
 				}
-				else if (randomGame < 0.39f && ZClass.cezalar[3] > 0 && ceza2 > 0)
+				else if (randomGame < 0.39f && ZClass.cezalar[3] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 7;
 					hasNotSelected = false;
 				}
-				else if (randomGame < 0.52f && ZClass.cezalar[1] > 0 && ceza2 > 0)
+				else if (randomGame < 0.52f && ZClass.cezalar[1] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 5;
 					hasNotSelected = false;
 				}
-				else if (randomGame < 0.65f && ZClass.cezalar[4] > 0 && ceza2 > 0)
+				else if (randomGame < 0.65f && ZClass.cezalar[4] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 8;
 					hasNotSelected = false;
 				}
-				else if (randomGame < 0.78f && ZClass.cezalar[5] > 0 && ceza2 > 0)
+				else if (randomGame < 0.78f && ZClass.cezalar[5] > 0 && cezaLeft > 0)
 				{
 					ZClass.oyun = 9;
 					hasNotSelected = false;
 				}
-				else if (ceza1 > 0)
+				else if (kozLeft > 0)
 				{
-					ZClass.oyun = temp - 1;
+					ZClass.oyun = kozSuit - 1;
 					hasNotSelected = false;
 				}
 			}
