@@ -62,8 +62,8 @@ public class Game : MonoBehaviour {
 		}
 
 
-		for(int i = 0; i < 4; i++){
-			for(int j = 0; j < 4; j++){
+		for(int i = 0; i < NoOfPlayers; i++){
+			for(int j = 0; j < ubSuit; j++){
 				ZClass.playerSuitCount[i,j] = 0;
 			}
 		}
@@ -109,8 +109,8 @@ public class Game : MonoBehaviour {
 
 	void InitializeDeck()
 	{
-		for(int i = 0; i < 4; i++){
-			for(int j = 0; j < 13; j++){
+		for(int i = 0; i < ubSuit; i++){
+			for(int j = 0; j < ubNumber; j++){
 				Deck[i,j] = false;
 			}
 		}
@@ -156,7 +156,7 @@ public class Game : MonoBehaviour {
 		bool swapped = true;
 		int t;
 
-		for(int d = 0; d < 4; d++){
+		for(int d = 0; d < NoOfPlayers; d++){
 			for(int c = 0; c<(13); c++){
 				// Suit index is card / 100 - 1, so 302 counts toward suit 2.
 				ZClass.playerSuitCount[d,ZClass.PlayerCards [d, c] / 100 - 1] += 1;
@@ -177,7 +177,7 @@ public class Game : MonoBehaviour {
 			}
 		}
 		swapped = true;
-		for(int d = 1; d < 4; ++d){
+		for(int d = 1; d < NoOfPlayers; ++d){
 			while (swapped) {
 				swapped = false;
 				
@@ -214,7 +214,7 @@ public class Game : MonoBehaviour {
 
 	void findStarterCard()
 	{
-		for(int h = 0; h<4; h++){
+		for(int h = 0; h<NoOfPlayers; h++){
 			for(int p = 0; p<13; p++)
 			{
 				if(ZClass.PlayerCards[h,p] == 102)
