@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class ControlsTests : Table1
+public class ControlsTests : SeatOnePlay
 {
 	static string Snapshot()
 	{

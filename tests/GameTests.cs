@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GameTests : Table1
+public class GameTests : SeatOnePlay
 {
 	[Fact]
 	public void RoundEndWritesTheScoresAndOpensTheScoreboard()

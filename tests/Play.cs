@@ -54,7 +54,7 @@ public abstract class Play : IDisposable
 
 // Plays seat 1 as a person would: chooses on the boards and taps its cards in hand order until one
 // is taken.
-public abstract class Table1 : Play
+public abstract class SeatOnePlay : Play
 {
 	protected static bool Shown(string name)
 	{

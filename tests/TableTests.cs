@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class TableTests : Table1
+public class TableTests : SeatOnePlay
 {
 	[Fact]
 	public void DealGivesThirteenEachAndLaysSeatOnesHandInTwoRows()
