@@ -36,8 +36,8 @@ public class ZClass : MonoBehaviour {
 	/// </summary>
 	public static int[] cezalar = new int[6]{0,0,0,0,0,0};
 	/// <summary>
-	/// Per player, column 0 counts trump rounds chosen and column 1 penalty rounds chosen; the
-	/// scoreboard shows two and three remaining signs.
+	/// Per player, column 0 counts the trump rounds still to choose and column 1 the penalty
+	/// rounds, from 2 and 3; the scoreboard shows a sign for each one chosen.
 	/// </summary>
 	public static int[,] playerkozceza = new int[4,2];
 	/// <summary>

@@ -80,7 +80,7 @@ public class skorTablosu : MonoBehaviour {
 		}
 
 		for(int i = 0; i < 4; i++){
-			// Shows one sign per trump round the player still has left; 2 minus used count.
+			// Shows one sign per trump round the player has chosen: 2 minus the rounds left.
 			for(int h = 0; h < 2 - ZClass.playerkozceza[i,0]; h++){
 				kozSigns[i,h].SetActive(true);
 			}
